@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Cam_animrender_false : MonoBehaviour {
+	
+}
