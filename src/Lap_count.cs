@@ -291,7 +291,7 @@ public class Lap_count : MonoBehaviour
 			   }
 				break;
 		case 2:print("In medium level");
-			   if(minutes<6)
+			   if(minutes<7)
 			   {
 				main_score=100000;
 			   }
@@ -329,7 +329,7 @@ public class Lap_count : MonoBehaviour
 			   }
 				break;
 		case 3:print("In difficult level");
-			   if(minutes<10)
+			   if(minutes<11)
 			   {
 				main_score=1000000;
 			   }

@@ -39,6 +39,8 @@ public class pauseMenu : MonoBehaviour
 	private int hundredths;
 	public GUIStyle textDisplayStyle;
 	private string url = string.Empty;
+	// The leaderboard server: host, or host:port.
+	public string scoreServer = "203.0.113.10";
 	private string url1 = string.Empty;
 	private bool playeridflag, resultflag;
 	public static string username = string.Empty;
@@ -222,7 +224,7 @@ public class pauseMenu : MonoBehaviour
 	
 	void playerIDFunction ()
 	{
-		url1 = "http://203.0.113.10/ad/scoreSubmit.jsp?ph=" + WWW.EscapeURL (mobileno.Trim ()) + "&ch=WAP&gn=UltimateRace&un=" + WWW.EscapeURL (username.Trim ()) + "&sc=" + player_car.GetComponent<Lap_count> ().Score;
+		url1 = "http://" + scoreServer + "/ad/scoreSubmit.jsp?ph=" + WWW.EscapeURL (mobileno.Trim ()) + "&ch=WAP&gn=UltimateRace&un=" + WWW.EscapeURL (username.Trim ()) + "&sc=" + player_car.GetComponent<Lap_count> ().Score;
 
 		WWW www = new WWW (url1);
 		StartCoroutine (ResultReturnFunction (www));
@@ -298,7 +300,7 @@ public class pauseMenu : MonoBehaviour
 		
 		GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), dialogBG);
 		
-		GUI.Label (ScaleRect.scaledRect (170, 230, 960, 30), "Thanks " + SpalshTimer.username + " for participating ", font_post_Style);
+		GUI.Label (ScaleRect.scaledRect (170, 230, 960, 30), "Thanks " + username + " for participating ", font_post_Style);
 		
 		GUI.Label (ScaleRect.scaledRect (170, 280, 960, 30), "in the Ultimate race game .", font_post_Style);
 		

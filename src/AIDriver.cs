@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AIDriver : MonoBehaviour
+{
+	public bool useObstacleAvoidance;
+}
