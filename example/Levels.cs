@@ -25,7 +25,7 @@ public static class Levels
 
 	public static void Start (string level)
 	{
-		Host.Load (level);
+		Host.Start (level);
 	}
 
 	static void Add (Action build, params string[] names)

@@ -71,9 +71,10 @@ namespace UnityEngine
 				Debug.Log ("Error: level '" + name + "' couldn't be loaded: it is not in the build settings");
 		}
 
-		// Loads a level at once, as the player does with level 0.
-		public static void Load (string name)
+		// Starts the player at a level: time runs at its normal scale and the level loads at once.
+		public static void Start (string name)
 		{
+			Time.timeScale = 1;
 			Request (IndexOf (name), name);
 			if (pending != null)
 				Load (pending.Value);
