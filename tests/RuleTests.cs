@@ -17,6 +17,7 @@ public class RuleTests
 			Play.Do ("enter PlayerCar Checkpoint" + i);
 		Assert.Equal (1, laps.lap_count);
 		Play.Do ("wait 2", "enter PlayerCar Checkpoint5", "wait 3");
+		Assert.Equal (laps.ellapsedTime, laps.total_time, 3);
 		foreach (int i in new[] { 1, 2, 1, 3, 4, 5 })
 			Play.Do ("enter PlayerCar Checkpoint" + i);
 		Assert.Equal (3, laps.lap_count);

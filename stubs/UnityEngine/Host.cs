@@ -57,7 +57,7 @@ namespace UnityEngine
 			return o.components;
 		}
 
-		public static int IndexOf (string name)
+		internal static int IndexOf (string name)
 		{
 			int index;
 			return int.TryParse (name, out index) ? index : levelNames.FindIndex (names => names.Contains (name));
