@@ -99,8 +99,9 @@ public static class Levels
 		meter.stopAngle = -120;
 		meter.topSpeedAngle = 120;
 		new GameObject ("ForwardPedal", typeof(GUITexture), typeof(pedal)).GetComponent<GUITexture> ().pixelInset = new Rect (820, 120, 120, 120);
-		new GameObject ("ReversePedal", typeof(GUITexture), typeof(pedal)).GetComponent<GUITexture> ().pixelInset = new Rect (20, 120, 120, 120);
-		GameObject.Find ("ReversePedal").GetComponent<pedal> ().Reverse = true;
+		GameObject reverse = new GameObject ("ReversePedal", typeof(GUITexture), typeof(pedal));
+		reverse.GetComponent<GUITexture> ().pixelInset = new Rect (20, 120, 120, 120);
+		reverse.GetComponent<pedal> ().Reverse = true;
 
 		new GameObject ("Track1", typeof(Collider), typeof(ColliderFriction), typeof(wheelcollider1)).GetComponent<ColliderFriction> ().frictionValue = 0.6f;
 		new GameObject ("Track2", typeof(Collider), typeof(wheelcollider2));
