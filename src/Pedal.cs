@@ -97,6 +97,8 @@ public class pedal : MonoBehaviour
 	
 	void Update()
 	{
+		if(tapTimeWindow>0)
+			tapTimeWindow-=Time.deltaTime;
 		HandleTouchEvent();
 		// Coasting applies only to the forward pedal. It loses 0.01 per frame until zero, so going
 		// from 1 to 0 takes 100 frames.

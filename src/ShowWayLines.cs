@@ -13,13 +13,14 @@ public class ShowWayLines : MonoBehaviour {
         aiDriverController = gameObject.GetComponent( "AIDriverController" ) as AIDriverController;
         List<Transform> lineNodes = aiDriverController.waypoints;
         Vector3 prev = Vector3.zero;
+        bool started = false;
         foreach (Transform node in lineNodes) {
-          // Vector3.zero means no earlier node yet, so the first node starts the line rather than
-          // joining the origin.
-          if(prev != Vector3.zero) {
+          // The first node starts the line rather than joining the origin.
+          if(started) {
              Debug.DrawLine(prev, node.position, color);
           }
           prev = node.position;
+          started = true;
         }
      }
 	}

@@ -347,6 +347,8 @@ public class pauseMenu : MonoBehaviour
 					double n = double.Parse (mobileno);
 					if (mobileno.Length == 10 && n > 0) {
 						playerIDFunction ();
+					} else {
+						submit_error_flag = true;
 					}
 				} else {
 					submit_error_flag = true;

@@ -112,7 +112,7 @@ namespace UnityEngine
 		// level asked for loads at its end.
 		public static void Frame ()
 		{
-			Time.time += Time.timeScale / 60f;
+			Time.time += Time.deltaTime;
 			foreach (MonoBehaviour b in Behaviours ().Where (b => b.enabled && !b.started)) {
 				b.started = true;
 				IEnumerator routine = b.Call ("Start") as IEnumerator;

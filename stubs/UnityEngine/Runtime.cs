@@ -30,6 +30,8 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 
+		public static float deltaTime { get { return timeScale / 60f; } }
+
 		public static float timeScale = 1;
 	}
 
