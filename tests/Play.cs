@@ -27,7 +27,7 @@ static class Play
 
 	public static T Get<T> (string name) where T : Component
 	{
-		return Host.objects.Find (o => o.name == name).GetComponent<T> ();
+		return Object (name).GetComponent<T> ();
 	}
 
 	public static GameObject Object (string name)
