@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of the game, played through the example's levels and commands.
-public class JobTests
+// One test for each thing the game does, played through the example's levels and commands.
+public class GameTests
 {
 	[Fact]
 	public void Splash_loads_the_menu_about_two_seconds_in ()
