@@ -170,7 +170,7 @@ public class GameTests
 	public void Tyre_effects_show_on_each_surface_while_the_car_moves ()
 	{
 		Play.Go ();
-		Play.Do ("press 880 460", "stay Track1 Tyre_FL", "stay Track2 Tyre_RR");
+		Play.Do ("press 880 460", "wait 0.1", "stay Track1 Tyre_FL", "stay Track2 Tyre_RR");
 		Assert.True (Play.Object ("Tyre_FL_Effect2").active && Play.Object ("Tyre_RR_Effect1").active);
 		Assert.False (Play.Object ("Tyre_FL_Effect1").active);
 		Play.Do ("exit Track1 Tyre_FL");

@@ -71,10 +71,12 @@ namespace UnityEngine
 				Debug.Log ("Error: level '" + name + "' couldn't be loaded: it is not in the build settings");
 		}
 
-		// Starts the player at a level: time runs at its normal scale and the level loads at once.
+		// Starts the player at a level: time runs at its normal scale, no finger is on the screen and
+		// the level loads at once.
 		public static void Start (string name)
 		{
 			Time.timeScale = 1;
+			touch = null;
 			Request (IndexOf (name), name);
 			if (pending != null)
 				Load (pending.Value);
