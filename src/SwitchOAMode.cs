@@ -10,9 +10,9 @@ public class SwitchOAMode : MonoBehaviour {
       // The root's tag is compared, so hits on any child collider of the car count.
       if(other.gameObject.transform.root.gameObject.tag == tagName) {
          // Roots without an AIDriverController anywhere below are ignored.
-         AIDriverController zombieController = (AIDriverController)other.gameObject.transform.root.gameObject.GetComponentInChildren<AIDriverController>();
-         if(zombieController != null) {
-            zombieController.SwitchOaMode(switchUseOaTo);
+         AIDriverController aiDriverController = other.gameObject.transform.root.gameObject.GetComponentInChildren<AIDriverController>();
+         if(aiDriverController != null) {
+            aiDriverController.SwitchOaMode(switchUseOaTo);
          }
       }
 	}
