@@ -37,17 +37,17 @@ public  class SplineCalculation  {
    // spline calculation using previous and next points as controle points
    private static Vector3 CatmullRom(Vector3 previous, Vector3 start, Vector3 end, Vector3 next, float elapsedTime, float duration) {
       // Catmull-Rom Spline
-      float tout = elapsedTime / duration;
-      float ttout = tout * tout;
-      float ttttout = ttout * tout;
+      float t = elapsedTime / duration;
+      float tt = t * t;
+      float ttt = tt * t;
       // At t=1 the weights are 0, 0, 1, 0, so the last slice lands exactly on end.
-      Vector3 qout = 
-         (-0.5f * ttttout + ttout - 0.5f * tout) * previous +
-         (1.5f * ttttout + -2.5f * ttout + 1.0f) * start +
-         (-1.5f * ttttout + 2.0f * ttout + 0.5f * tout) * end +
-         (0.5f * ttttout - 0.5f * ttout ) * next;
+      Vector3 position = 
+         (-0.5f * ttt + tt - 0.5f * t) * previous +
+         (1.5f * ttt + -2.5f * tt + 1.0f) * start +
+         (-1.5f * ttt + 2.0f * tt + 0.5f * t) * end +
+         (0.5f * ttt - 0.5f * tt ) * next;
       
-      return qout;
+      return position;
    }
 		
    // Return the position of a node
