@@ -18,7 +18,7 @@ public class Lap_count : MonoBehaviour
 	bool is_lap_5_true=false;
 	public int lap_count=0;
 	public int Total_lap;
-	int[] coounter;
+	int[] checkpoint_passed;
 	float startTime;
 	public float ellapsedTime=0;
 	public float ellapsedTime_to_show=0;
@@ -70,7 +70,7 @@ public class Lap_count : MonoBehaviour
 		is_lap_3_true=false;
 		is_lap_4_true=false;
 		is_lap_5_true=false;
-		coounter=new int[5];
+		checkpoint_passed=new int[5];
 		if (SpalshTimer.easy_level_selected) {
 			level_indicator=1;
 			Total_lap=3;
@@ -146,23 +146,23 @@ public class Lap_count : MonoBehaviour
 		if(other.gameObject==Lap_count_1)
 		{
 			is_lap_1_true=true;
-			coounter[0]=1;
+			checkpoint_passed[0]=1;
 		}
-		if(other.gameObject==Lap_count_2 && coounter[0]==1)
+		if(other.gameObject==Lap_count_2 && checkpoint_passed[0]==1)
 		{
 			is_lap_2_true=true;
-			coounter[1]=1;
+			checkpoint_passed[1]=1;
 		}
-		if(other.gameObject==Lap_count_3 && coounter[1]==1)
+		if(other.gameObject==Lap_count_3 && checkpoint_passed[1]==1)
 		{
 			is_lap_3_true=true;
-			coounter[2]=1;
+			checkpoint_passed[2]=1;
 		}
-		if (other.gameObject == Lap_count_4 && coounter[0] == 1 && coounter[1] == 1 && coounter[2] == 1) {
+		if (other.gameObject == Lap_count_4 && checkpoint_passed[0] == 1 && checkpoint_passed[1] == 1 && checkpoint_passed[2] == 1) {
 			is_lap_4_true=true;
-			coounter[3]=1;
+			checkpoint_passed[3]=1;
 		}
-		if(other.gameObject==Lap_count_5 && coounter[0]==1 && coounter[1]==1 && coounter[2]==1 && coounter[3]==1)
+		if(other.gameObject==Lap_count_5 && checkpoint_passed[0]==1 && checkpoint_passed[1]==1 && checkpoint_passed[2]==1 && checkpoint_passed[3]==1)
 		{
 			is_lap_5_true=true;
 		}
@@ -174,11 +174,11 @@ public class Lap_count : MonoBehaviour
 		is_lap_3_true=false;
 		is_lap_4_true=false;
 		is_lap_5_true=false;
-		coounter[0]=0;
-		coounter[1]=0;
-		coounter[2]=0;
-		coounter[3]=0;
-		coounter[4]=0;
+		checkpoint_passed[0]=0;
+		checkpoint_passed[1]=0;
+		checkpoint_passed[2]=0;
+		checkpoint_passed[3]=0;
+		checkpoint_passed[4]=0;
 		
 	}
 	void TimerStart()
