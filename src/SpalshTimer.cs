@@ -22,7 +22,6 @@ public class SpalshTimer : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		int i=0;
 		username=string.Empty;
 		num=0;
 		mobileno=string.Empty;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class waypointtri : MonoBehaviour {
 	public GameObject player;
-	private float temp;
+	private float playerSpeed;
 	void Start () {
 	
 	}
@@ -13,7 +13,7 @@ public class waypointtri : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider other) {
 		if (other.tag=="Player"){
-			temp=(NewDriving.currentSpeed);	
+			playerSpeed=NewDriving.currentSpeed;	
 		}
 		
 		
