@@ -55,7 +55,7 @@ public class pauseMenu : MonoBehaviour
 	private bool submit_error_flag;
 	public GUIStyle submitredBtnStyle, backredBtnStyle;
 	private bool EnterUser_Mobileno_flag;
-	private float width1, height11, heightPlus;
+	private float width1, height1, heightPlus;
 	private int addwidth, addheight;
 	
 	void Start ()
@@ -68,8 +68,8 @@ public class pauseMenu : MonoBehaviour
 		NewDrivingScript = GetComponent<NewDriving> ();
 		sw = width / 100f;
 		sh = Height / 100f;
-		addwidth = int.Parse (Mathf.Round (sw * 26.041f) + string.Empty);
-		addheight = int.Parse (Mathf.Round (sh * 85.18f) + string.Empty);
+		addwidth = (int)Mathf.Round (sw * 26.041f);
+		addheight = (int)Mathf.Round (sh * 85.18f);
 		print (addwidth + "width" + addheight);
 		is_paused = false;
 		callonce = false;
@@ -79,8 +79,8 @@ public class pauseMenu : MonoBehaviour
 		EnterUser_Mobileno_flag = false;
 		
 		width1 = (Screen.width >= 800 || Screen.height >= 800) ? 320 : 160;
-		height11 = (Screen.width >= 800 || Screen.height >= 800) ? 70 : 30;
-		heightPlus = height11 + 10f;
+		height1 = (Screen.width >= 800 || Screen.height >= 800) ? 70 : 30;
+		heightPlus = height1 + 10f;
 		
 		FlurryAndroid.enableAppCircle ("com.ultimaterace.flurry");
 		FlurryAndroid.onStartSession ("YOUR_FLURRY_API_KEY");
@@ -230,7 +230,7 @@ public class pauseMenu : MonoBehaviour
 		StartCoroutine (ResultReturnFunction (www));
 		
 	}
-	void ProcessBooks1 (XmlNodeList nodes, int i)
+	void ProcessResultNodes (XmlNodeList nodes, int i)
 	{
 		foreach (XmlNode node in nodes) {
 			if (i == 0) {
