@@ -372,21 +372,21 @@ public class MenuGUI : MonoBehaviour {
 		Texture2D wetmodelight = (Texture2D) Resources.Load("F1 race_ui/track/wet track");
 		Texture2D daymodedark = (Texture2D) Resources.Load("F1 race_ui/track/dry");
 		Texture2D wetmodedark = (Texture2D) Resources.Load("F1 race_ui/track/wet");
-		Texture2D weathermodel;
+		Texture2D weathermode;
 		Texture2D trackname;
 
 		if(trackfval == 0){
-			weathermodel = daymodelight;
+			weathermode = daymodelight;
 			trackname = daymodedark;
 		}else{
-			weathermodel = wetmodelight;
+			weathermode = wetmodelight;
 			trackname = wetmodedark;
 		}
 
 
 		GUI.DrawTexture(ScaleRect.scaledRect((400),(159),(164),(27)), Header);
 		GUI.DrawTexture(ScaleRect.scaledRect((45),(215),(870),(340)), trackbg);
-		GUI.DrawTexture(ScaleRect.scaledRect((300),(260),(359),(238)), weathermodel);
+		GUI.DrawTexture(ScaleRect.scaledRect((300),(260),(359),(238)), weathermode);
 		GUI.DrawTexture(ScaleRect.scaledRect((400),(480),(111),(31)), trackname);
 		
 		
