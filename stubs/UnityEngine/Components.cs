@@ -36,7 +36,7 @@ namespace UnityEngine
 
 		public Ray ScreenPointToRay (Vector3 position)
 		{
-			return new Ray { origin = position };
+			return new Ray ();
 		}
 	}
 

@@ -62,26 +62,6 @@ namespace UnityEngine
 			return new Vector3 (d * a.x, d * a.y, d * a.z);
 		}
 
-		public static bool operator == (Vector3 a, Vector3 b)
-		{
-			return a.x == b.x && a.y == b.y && a.z == b.z;
-		}
-
-		public static bool operator != (Vector3 a, Vector3 b)
-		{
-			return !(a == b);
-		}
-
-		public override bool Equals (object o)
-		{
-			return o is Vector3 && this == (Vector3)o;
-		}
-
-		public override int GetHashCode ()
-		{
-			return HashCode.Combine (x, y, z);
-		}
-
 		public override string ToString ()
 		{
 			return "(" + x + ", " + y + ", " + z + ")";
@@ -157,7 +137,6 @@ namespace UnityEngine
 
 	public struct Ray
 	{
-		public Vector3 origin;
 	}
 
 	public struct RaycastHit
